@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")"
 port=${1:-8080}
 dotnet build src -v q -nologo
+[ -f src/App_Data/Database1.sqlite ] || sqlite3 src/App_Data/Database1.sqlite < src/App_Data/schema.sql
 run=$(mktemp -d)
 cat > $run/nginx.conf <<CONF
 daemon off;
@@ -24,7 +25,7 @@ http {
   }
 }
 CONF
-fastcgi-mono-server4 /applications=/:$PWD/src /socket=tcp:127.0.0.1:$((port + 1)) &
+LD_LIBRARY_PATH=$PWD/src/bin fastcgi-mono-server4 /applications=/:$PWD/src /socket=tcp:127.0.0.1:$((port + 1)) &
 mono=$!
 nginx -c $run/nginx.conf &
 nginx=$!

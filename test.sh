@@ -7,15 +7,26 @@ site=$!
 trap 'kill $site' EXIT
 for i in $(seq 120); do [ "$(curl -s -o /dev/null -w '%{http_code}' $url/)" = 200 ] && break; sleep 1; done
 pass=0 fail=0
-check() { local name=$1; shift; if "$@"; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $name"; fi; }
+check() { if eval "$2"; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
 has() { grep -q "$1" <<<"$page"; }
 get() { page=$(curl -sfL "$@"); }
 
-get $url/; check "home page" has "<h1>Blood Donation"
-get $url/Home/faq; check "faq page" has "<h1>FAQ"
-get $url/Home/contact; check "contact page" has "<h1>Contact"
-get $url/Home/Admin; check "admin page" has "<h1>Admin"
-page=$(curl -s $url/api/values); check "web api route" has "No HTTP resource was found"
+get $url/; check 'home page' 'has "<h1>Blood Donation"'
+get $url/Home/faq; check 'faq page' 'has "<h1>FAQ"'
+get $url/Home/contact; check 'contact page' 'has "<h1>Contact"'
+get $url/Home/Admin; check 'admin page' 'has "<h1>Admin"'
+page=$(curl -s $url/api/values); check 'web api route' 'has "No HTTP resource was found"'
+
+city=City$RANDOM$RANDOM
+donor() { page=$(curl -sfL -d "name_=$1$city&bgroup=$2&city=$city&cellno=0300" $url/User/create); }
+donor Ali A%2B; check 'donor saved' 'has "Record Successfully Added."'
+donor Sara A%2B; donor Omar B%2B
+get $url/User/donate; check 'message shown once' '! has "Record Successfully Added."'
+get "$url/User/find?cname=$city&group=A%2B"
+check 'find lists the donors of that city and group' 'has Ali$city && has Sara$city && ! has Omar$city'
+get "$url/User/find?cname=Nowhere$city&group=A%2B"; check 'find with no donor' 'has "Record Not Found."'
+get $url/User/find; check 'find with no query' '! has "Record Not Found." && ! has "<td>"'
+get $url/User/show; check 'show page' 'has "<h1>Donors"'
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
