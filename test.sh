@@ -28,5 +28,18 @@ get "$url/User/find?cname=Nowhere$city&group=A%2B"; check 'find with no donor' '
 get $url/User/find; check 'find with no query' '! has "Record Not Found." && ! has "<td>"'
 get $url/User/show; check 'show page' 'has "<h1>Donors"'
 
+pw=pw$RANDOM$RANDOM jar=$(mktemp)
+sqlite3 src/App_Data/Database1.sqlite ".parameter set :n admin$city" ".parameter set :p $pw" "INSERT INTO admin (name, password) VALUES (:n, :p)"
+admin() { page=$(curl -sfL -b $jar -c $jar "$@"); }
+admin -d "n=admin$city&password=wrong" $url/Admin/log; check 'wrong password' 'has "<h1>Admin login"'
+admin $url/Admin/main; check 'donor list without a session' 'has "<h1>Admin login"'
+admin -d "n=admin$city&password=$pw" $url/Admin/log; check 'login lists donors' 'has Ali$city && has Omar$city'
+id=$(sed -n "s/.*Ali$city.*name=\"id\" value=\"\([0-9]*\)\".*/\1/p" <<<"$page")
+page=$(curl -s -d id=$id -w '%{redirect_url}' $url/Admin/del); check 'delete without a session' 'has /Admin/login'
+admin $url/Admin/main; check 'delete without a session keeps the donor' 'has Ali$city'
+admin -d id=$id $url/Admin/del; check 'delete' '! has Ali$city && has Sara$city && has Omar$city'
+get $url/Admin/Index; check 'admin index page' 'has "<h1>Admin"'
+rm $jar
+
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
