@@ -5,7 +5,7 @@ url=http://127.0.0.1:8090
 ./start.sh 8090 &
 site=$!
 trap 'kill $site' EXIT
-for i in $(seq 120); do [ "$(curl -s -o /dev/null -w '%{http_code}' $url/)" = 200 ] && break; sleep 1; done
+for i in $(seq 120); do curl -sfo /dev/null $url/ && break; sleep 1; done
 pass=0 fail=0
 check() { if eval "$2"; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
 has() { grep -q "$1" <<<"$page"; }
@@ -39,7 +39,10 @@ page=$(curl -s -d id=$id -w '%{redirect_url}' $url/Admin/del); check 'delete wit
 admin $url/Admin/main; check 'delete without a session keeps the donor' 'has Ali$city'
 admin -d id=$id $url/Admin/del; check 'delete' '! has Ali$city && has Sara$city && has Omar$city'
 get $url/Admin/Index; check 'admin index page' 'has "<h1>Admin"'
-rm $jar
+echo GIF89a$city > $jar.gif; echo text > $jar.txt
+page=$(curl -s -F a=@$jar.gif -F b=@$jar.txt -w %{redirect_url} $url/User/pic)
+check 'upload saves images only' 'has /User/donate && cmp $jar.gif src/Files/${jar##*/}.gif && [ ! -e src/Files/${jar##*/}.txt ]'
+rm $jar* src/Files/${jar##*/}.*
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]

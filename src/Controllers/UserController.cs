@@ -79,7 +79,7 @@ namespace BloodDonation.Controllers
                 {
                     continue;
                 }
-                file.SaveAs(Server.MapPath("~\\Files\\" + fileName));
+                file.SaveAs(Server.MapPath("~/Files/" + fileName));
             }
             return RedirectToAction("donate");
         }
