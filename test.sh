@@ -18,10 +18,10 @@ get $url/Home/Admin; check 'admin page' 'has "<h1>Admin"'
 page=$(curl -s $url/api/values); check 'web api route' 'has "No HTTP resource was found"'
 
 city=City$RANDOM$RANDOM
-donor() { page=$(curl -sfL -d "name_=$1$city&bgroup=$2&city=$city&cellno=0300" $url/User/create); }
-donor Ali A%2B; check 'donor saved' 'has "Record Successfully Added."'
+donor() { page=$(curl -sf $3 -b '' -d "name_=$1$city&bgroup=$2&city=$city&cellno=0300" $url/User/create); }
+donor Ali A%2B -L; check 'donor saved' 'has "Record Successfully Added."'
 donor Sara A%2B; donor Omar B%2B
-get $url/User/donate; check 'message shown once' '! has "Record Successfully Added."'
+get $url/User/donate; check 'message shown once, to the donor only' '! has "Record Successfully Added."'
 get "$url/User/find?cname=$city&group=A%2B"
 check 'find lists the donors of that city and group' 'has Ali$city && has Sara$city && ! has Omar$city'
 get "$url/User/find?cname=Nowhere$city&group=A%2B"; check 'find with no donor' 'has "Record Not Found."'

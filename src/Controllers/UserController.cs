@@ -13,7 +13,6 @@ namespace BloodDonation.Controllers
     {
         Database1Entities4 mc = new Database1Entities4();
         private Interface1 r;
-        public static int var;
         public UserController(Interface1 inter)
         {
             r = inter;
@@ -24,15 +23,14 @@ namespace BloodDonation.Controllers
         public ActionResult create(blood b)
         {
             r.save(b);
-            var = 1;
+            TempData["var"] = 1;
             return RedirectToAction("donate");
         }
         public ActionResult donate()
         {
-            if(var == 1)
+            if(TempData["var"] != null)
             {
                 ViewData["show"] = "Record Successfully Added.";
-                var = 0;
             }
             return View();
         }
