@@ -32,6 +32,7 @@ pw=pw$RANDOM$RANDOM jar=$(mktemp)
 sqlite3 src/App_Data/Database1.sqlite ".parameter set :n admin$city" ".parameter set :p $pw" "INSERT INTO admin (name, password) VALUES (:n, :p)"
 admin() { page=$(curl -sfL -b $jar -c $jar "$@"); }
 admin -d "n=admin$city&password=wrong" $url/Admin/log; check 'wrong password' 'has "<h1>Admin login"'
+admin "$url/Admin/log?n=admin$city&password=$pw"; check 'no login from the query string' 'has "<h1>Admin login"'
 admin $url/Admin/main; check 'donor list without a session' 'has "<h1>Admin login"'
 admin -d "n=admin$city&password=$pw" $url/Admin/log; check 'login lists donors' 'has Ali$city && has Omar$city'
 id=$(sed -n "s/.*Ali$city.*name=\"id\" value=\"\([0-9]*\)\".*/\1/p" <<<"$page")

@@ -31,8 +31,8 @@ namespace BloodDonation.Controllers
 
         public ActionResult log()
         {
-            string n = Request["n"];
-            string password = Request["password"];
+            string n = Request.Form["n"];
+            string password = Request.Form["password"];
 
             Database1Entities4 mc = new Database1Entities4();
             admin[] a = mc.admins.ToArray();
@@ -56,7 +56,8 @@ namespace BloodDonation.Controllers
                 string id = Request["id"];
                 int did = Convert.ToInt32(id);
                 blood dele = mc.bloods.Find(did);
-                mc.bloods.Remove(dele);
+                if (dele != null)
+                    mc.bloods.Remove(dele);
                 mc.SaveChanges();
                 return RedirectToAction("main");
             }
