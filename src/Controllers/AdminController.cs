@@ -34,7 +34,6 @@ namespace BloodDonation.Controllers
             string n = Request.Form["n"];
             string password = Request.Form["password"];
 
-            Database1Entities4 mc = new Database1Entities4();
             admin[] a = mc.admins.ToArray();
             for(int i = 0; i < a.Length; i++)
             {

@@ -42,7 +42,6 @@ namespace BloodDonation.Controllers
         }
         public ActionResult find()
         {
-            Database1Entities4 mc = new Database1Entities4();
             var x = new
             {
                 name = Request["cname"],
@@ -50,8 +49,7 @@ namespace BloodDonation.Controllers
 
             };
             List<blood> lst = mc.bloods.Where( m => m.city == x.name && m.bgroup == x.group).ToList();
-            var count = lst.Count();
-            if (count>0)
+            if (lst.Count>0)
             {
                 ViewBag.msg = "";
             } else if(x.name != null)
@@ -60,9 +58,7 @@ namespace BloodDonation.Controllers
 
              }
 
-            List<blood> l = mc.bloods.Where(m => m.city == x.name && m.bgroup == x.group).ToList();
-
-            return View(l);
+            return View(lst);
 
 
         }
