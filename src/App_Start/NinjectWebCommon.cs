@@ -64,7 +64,7 @@ namespace BloodDonation.App_Start
 
         private static void RegisterServices(IKernel kernel)
         {
-            kernel.Bind<Interface1>().To<nterface>();//inject a class with a interface
+            kernel.Bind<Interface1>().To<BloodRepository>();//inject a class with a interface
         }        
     }
 }

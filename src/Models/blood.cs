@@ -15,7 +15,7 @@ namespace BloodDonation.Models
         public string address { get; set; }
         public string lddate { get; set; }
     }
-    public class nterface : Interface1
+    public class BloodRepository : Interface1
     {
         public void save(blood b)
         {
