@@ -31,13 +31,13 @@ namespace BloodDonation.Controllers
 
         public ActionResult log()
         {
-            string n = Request.Form["n"];
+            string name = Request.Form["n"];
             string password = Request.Form["password"];
 
             admin[] a = mc.admins.ToArray();
             for(int i = 0; i < a.Length; i++)
             {
-                if (a[i].name.Equals(n) && a[i].password.Equals(password))
+                if (a[i].name.Equals(name) && a[i].password.Equals(password))
                 {
                     Session["user"] = "on";
                     return RedirectToAction("main");

@@ -23,12 +23,12 @@ namespace BloodDonation.Controllers
         public ActionResult create(blood b)
         {
             r.save(b);
-            TempData["var"] = 1;
+            TempData["added"] = 1;
             return RedirectToAction("donate");
         }
         public ActionResult donate()
         {
-            if(TempData["var"] != null)
+            if(TempData["added"] != null)
             {
                 ViewData["show"] = "Record Successfully Added.";
             }
@@ -42,17 +42,17 @@ namespace BloodDonation.Controllers
         }
         public ActionResult find()
         {
-            var x = new
+            var query = new
             {
-                name = Request["cname"],
+                city = Request["cname"],
                 group = Request["group"]
 
             };
-            List<blood> lst = mc.bloods.Where( m => m.city == x.name && m.bgroup == x.group).ToList();
+            List<blood> lst = mc.bloods.Where( m => m.city == query.city && m.bgroup == query.group).ToList();
             if (lst.Count>0)
             {
                 ViewBag.msg = "";
-            } else if(x.name != null)
+            } else if(query.city != null)
             {
                 ViewBag.msg = "Record Not Found.";
 
